@@ -1,0 +1,66 @@
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.WinForms;
+using Newtonsoft.Json;
+using System;
+using System.Windows.Forms;
+using System.IO;
+using Office = Microsoft.Office.Core;
+using word = Microsoft.Office.Interop.Word;
+
+namespace dravevio
+{
+    /// <summary>
+    /// Static helper that appends each message to a per-day text file under a logs folder beside
+    /// the application's base directory.
+    /// </summary>
+    public class LogHelper
+    {
+        /// 写出日志文件
+        public static void WriteLog(string msg)
+        {
+            string pk = "";
+            string plgpath = "";
+            try
+            {
+                // BaseDirectory usually ends with a separator already, so the path can contain a
+                // doubled backslash, which Windows accepts.
+                pk = AppDomain.CurrentDomain.BaseDirectory + @"\logs" + @"\";
+
+                //log日志文件名称不尽相同
+                plgpath = pk + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
+                if (!Directory.Exists(pk))
+                {
+                    Directory.CreateDirectory(pk);                
+                }
+                //写入日志文件
+                using (StreamWriter f = File.AppendText(plgpath))
+                {
+                    f.WriteLine("消息：" + msg);
+                    // Spaces and extra colons in the format are written literally; fff gives
+                    // milliseconds and ffffff gives microseconds, so the fraction appears twice.
+                    f.WriteLine("时间：" + DateTime.Now.ToString("yyyy - MM - dd HH: mm:ss: fff:ffffff"));
+                    f.WriteLine("**************************************************");
+                    f.WriteLine();
+                    f.Flush();
+                    f.Close();
+                    f.Dispose();
+                }
+            }
+            catch (IOException ex)
+            {
+                // The retry reuses the same path; if that path was never built or the file stays
+                // locked, this throws out of WriteLog.
+                using (StreamWriter f = File.AppendText(plgpath))
+                {
+                    f.WriteLine("异常：" + ex.Message);
+                    f.WriteLine("时间：" + DateTime.Now.ToString("yyyy - MM - dd HH: mm:ss: fff:ffffff"));
+                    f.WriteLine("**************************************************");
+                    f.WriteLine();
+                    f.Flush();
+                    f.Close();
+                    f.Dispose();
+                }
+            }
+        }
+    }
+}
