@@ -740,17 +740,17 @@ namespace dravevio
         /// NoticeList and NoticeRow must always have equal length, with each row stored at the same
         /// index as its notice.
         /// </summary>
-        public List<string> NoticeList;
+        public List<string> NoticeList = new List<string>();
 
-        public List<string> MessageList;
+        public List<string> MessageList = new List<string>();
 
-        public List<int> NoticeRow;
+        public List<int> NoticeRow = new List<int>();
 
         /// <summary>
         /// MessageList and MessageRow must always have equal length, with each row stored at the
         /// same index as its message.
         /// </summary>
-        public List<int> MessageRow;
+        public List<int> MessageRow = new List<int>();
 
         /// <summary>
         /// Controls whether clicking the dictionary or team name opens the team panel page.

@@ -37,16 +37,13 @@ namespace dravevio
             Globals.Ribbons.Ribbon.button_check.Label = Ribbon["button_check"];
             Globals.Ribbons.Ribbon.button_checkSelect.Label = Ribbon["button_checkSelect"];
             Globals.Ribbons.Ribbon.button_clear.Label = Ribbon["button_clear"];
-            Globals.Ribbons.Ribbon.button_compare.Label = Ribbon["button_compare"];
             Globals.Ribbons.Ribbon.button_contactUs.Label = Ribbon["button_contactUs"];
             Globals.Ribbons.Ribbon.button_dicName.Label = Ribbon["button_dicName"];
             Globals.Ribbons.Ribbon.button_highSpeed.Label = Ribbon["button_highSpeed"];
-            Globals.Ribbons.Ribbon.button_image.Label = Ribbon["button_image"];
             Globals.Ribbons.Ribbon.button_login.Label = Ribbon["button_login"];
             Globals.Ribbons.Ribbon.button_logout.Label = Ribbon["button_logout"];
             Globals.Ribbons.Ribbon.button_message.Label = Ribbon["button_message"];
             Globals.Ribbons.Ribbon.button_notice.Label = Ribbon["button_notice"];
-            Globals.Ribbons.Ribbon.button_pdf.Label = Ribbon["button_pdf"];
             Globals.Ribbons.Ribbon.button_perCertain.Label = Ribbon["button_perCertain"];
             Globals.Ribbons.Ribbon.button_perDic.Label = Ribbon["button_perDic"];
             Globals.Ribbons.Ribbon.button_perError.Label = Ribbon["button_perError"];
@@ -66,13 +63,7 @@ namespace dravevio
             Globals.Ribbons.Ribbon.menu_add.Label = Ribbon["menu_add"];
             Globals.Ribbons.Ribbon.tab1.Label = Ribbon["tab1"];
 
-            Globals.Ribbons.Ribbon.button_ai.Label = Ribbon["button_ai"];
 
-            Globals.Ribbons.Ribbon.button_docx.Label = Ribbon["button_docx"];
-            Globals.Ribbons.Ribbon.button_adoptDocx.Label = Ribbon["button_adoptDocx"];
-            Globals.Ribbons.Ribbon.button_excel.Label = Ribbon["button_excel"];
-            Globals.Ribbons.Ribbon.button_adoptExcel.Label = Ribbon["button_adoptExcel"];
-            Globals.Ribbons.Ribbon.menu_export.Label = Ribbon["menu_export"];
             ResartCustomTaskPane();
             myCustomTaskPane.Visible = Globals.Ribbons.Ribbon.button_viewOff.Visible;
 		}
@@ -269,6 +260,29 @@ namespace dravevio
 
         }
 
+        //WPS的聊天面板
+        private void NewCustomTaskPaneWPS2() {
+            try {
+                userControl2 = new UserControl2();
+                myCustomTaskPane2 = this.CustomTaskPanes.Add(userControl2, AddinName);
+                myCustomTaskPane2.Width = (MinWidth);
+                userControl2.SizeChanged += OnHostControlSizeChanged2;
+                myCustomTaskPane2.Visible = false;
+            } catch (Exception) { }
+        }
+        //当前文档的聊天面板
+        private void NewCustomTaskPane_Chat() {
+            NewCustomTaskPaneWPS2();
+            //存储面板状态
+            try {
+                customTaskPanes2.Add(Application.ActiveDocument, myCustomTaskPane2);
+                userControls2.Add(Application.ActiveDocument, userControl2);
+            } catch (Exception) {
+                myCustomTaskPane2.Dispose();
+                CustomTaskPanes.Remove(myCustomTaskPane2);
+            }
+        }
+
         private void MyCustomTaskPane_VisibleChanged(object sender, EventArgs e) {
             Globals.Ribbons.Ribbon.button_viewOn.Visible = !myCustomTaskPane.Visible;
             Globals.Ribbons.Ribbon.button_viewOff.Visible = myCustomTaskPane.Visible;
@@ -386,7 +400,7 @@ namespace dravevio
                 temp.Show();
                 descriptionPanel[0] = temp;
             } else {
-                if (descriptionPanel[0].IsDisposed) {
+                if (descriptionPanel[0] == null || descriptionPanel[0].IsDisposed) {
                     descriptionPanel[0]?.Dispose();
                     descriptionDialog[0]?.Dispose();
 
@@ -394,6 +408,22 @@ namespace dravevio
                     temp.Show();
                     descriptionPanel[0] = temp;
                 }
+            }
+        }
+        private void ThisAddIn_Startup(object sender, System.EventArgs e) {
+            applicationStartupPath = System.Windows.Forms.Application.StartupPath;
+            FormSize();
+            if (applicationStartupPath.Contains("WPS")) {
+                officeType = "wps";
+                Globals.Ribbons.Ribbon.WPS();
+                Application.WindowActivate += Application_WindowActivate_WPS;
+            } else {
+                Application.WindowActivate += Application_WindowActivate;
+                Application.WindowDeactivate += Application_WindowDeactivate;
+                Application.DocumentBeforeClose += Application_DocumentBeforeClose;
+                Application.NewDocument += Application_NewDocument;
+                Application.DocumentOpen += Application_DocumentOpen;
+                Application.WindowSelectionChange += wordWindow_SelectionChange;
             }
         }
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e) {
@@ -584,6 +614,15 @@ namespace dravevio
             try {
                 var dataJson = JsonConvert.SerializeObject(new MessageAsJson {
                     Message = "checkSelect"
+                });
+                userControl1.webView21.CoreWebView2.PostWebMessageAsJson(dataJson);
+            } catch (Exception) {
+            }
+        }
+        public void Settings() {
+            try {
+                var dataJson = JsonConvert.SerializeObject(new MessageAsJson {
+                    Message = "settings"
                 });
                 userControl1.webView21.CoreWebView2.PostWebMessageAsJson(dataJson);
             } catch (Exception) {

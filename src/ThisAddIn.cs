@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Word = Microsoft.Office.Interop.Word;
+using Office = Microsoft.Office.Core;
 using Microsoft.Office.Tools;
 
 namespace dravevio
@@ -36,5 +37,28 @@ namespace dravevio
         /// (int)(530 × 1440 / 1980) = 385.
         /// </summary>
         internal int MinWidth = 530;
+        /// <summary>
+        /// The active document's main pane and chat pane, and their controls.
+        /// </summary>
+        internal CustomTaskPane myCustomTaskPane;
+        internal CustomTaskPane myCustomTaskPane2;
+        internal UserControl1 userControl1;
+        internal UserControl2 userControl2;
+        /// <summary>
+        /// Set by ViewOn, cleared by ViewOff: only a pane shown by ViewOn asks to clear the tips when hidden.
+        /// </summary>
+        internal bool myCustomTaskPaneView;
+        internal ContactUs contact;
+        internal Limit limit;
+        internal PersonalDic personalDic;
+        internal TeamDic teamDic;
+        internal WeChatLogin weChatLogin;
+        internal Lexicon lexicon;
+        internal Setting setting;
+        internal Dictionary<Word.Document, Office.CustomTaskPane> _taskPanes = new Dictionary<Word.Document, Office.CustomTaskPane>();
+        /// <summary>
+        /// The host's startup path; one that holds "WPS" means the add-in runs in WPS.
+        /// </summary>
+        internal string applicationStartupPath;
     }
 }
