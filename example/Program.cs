@@ -23,16 +23,29 @@ static class Program
         Console.InputEncoding = Console.OutputEncoding = new UTF8Encoding(false);
         loader = new AddInLoader(typeof(dravevio.ThisAddIn).Assembly, word);
         word.Open("", false);
-        // Commands run on this (the UI) thread, queued in order; a modal dialog's loop runs them too.
+        // Commands run on this (the UI) thread, in order; a modal dialog's loop runs them too. The
+        // next one is read once the UI is idle again: every command is done, or a dialog waits.
         var ui = new Control();
         ui.CreateControl();
+        var idle = new AutoResetEvent(false);
+        int posted = 0, started = 0, running = 0;
+        Application.Idle += (sender, e) =>
+        {
+            if (started == posted && (running == 0
+                || Application.OpenForms.Cast<Form>().Any(form => form.Modal && form.Visible && form.DialogResult == DialogResult.None)))
+            {
+                idle.Set();
+            }
+        };
         new Thread(() =>
         {
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
             {
                 string command = line;
-                ui.BeginInvoke((Action)(() => Run(command)));
+                int number = Interlocked.Increment(ref posted);
+                ui.BeginInvoke((Action)(() => { started = number; running++; Run(command); running--; }));
+                idle.WaitOne();
             }
             ui.BeginInvoke((Action)(() => { loader.Unload(); Environment.Exit(0); }));
         }) { IsBackground = true }.Start();
@@ -127,7 +140,7 @@ static class Program
                     }
                     break;
                 case "shut":
-                    Application.OpenForms[Application.OpenForms.Count - 1].Close();
+                    Application.OpenForms.Cast<Form>().LastOrDefault()?.Close();
                     break;
                 default:
                     Console.WriteLine("unknown command: " + words[0]);
