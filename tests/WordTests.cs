@@ -104,6 +104,7 @@ namespace dravevio.Tests
                 Assert.Equal(2, shown.Split('\n').Count(line => line.StartsWith("[window")));
                 Assert.Contains("UserControl1 \"lorromex\" visible=True", shown);
             }
+            Directory.Delete(Path.GetDirectoryName(wps), true);
         }
     }
 }
