@@ -2,6 +2,7 @@
 // stand-in loader, opens one document (its window comes up: WindowActivate), then reads commands
 // from standard input, one a line, and prints what a Word user would see (see the README).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -116,9 +117,12 @@ static class Program
                     {
                         var window = pane.Window as Word.Window;
                         Console.WriteLine("[window " + (word.Documents.IndexOf(window?.Document) + 1) + "] " + pane.Control.GetType().Name + " \"" + pane.Title
-                            + "\" visible=" + pane.Visible + " width=" + pane.Width);
+                            + "\" visible=" + pane.Visible + " width=" + pane.Width + " zoom=" + pane.Control.Controls.OfType<WebView2>().First().ZoomFactor);
                         Console.WriteLine(Shows(pane.Control));
                     }
+                    break;
+                case "width":
+                    Pane(words[1] == "page" ? typeof(dravevio.UserControl1) : typeof(dravevio.UserControl2)).Width = int.Parse(words[2]);
                     break;
                 case "unpane":
                     Pane(typeof(dravevio.UserControl1)).Visible = false;
@@ -142,6 +146,9 @@ static class Program
                 case "shut":
                     Application.OpenForms.Cast<Form>().LastOrDefault()?.Close();
                     break;
+                case "press":
+                    Inside(Application.OpenForms.Cast<Form>().Last()).OfType<Button>().First(button => button.Text == rest).PerformClick();
+                    break;
                 default:
                     Console.WriteLine("unknown command: " + words[0]);
                     break;
@@ -161,10 +168,17 @@ static class Program
             ?? loader.Panes.Last(pane => pane.Control.GetType() == control);
     }
 
-    /// <summary>What the control's web view shows, each line indented.</summary>
+    /// <summary>The controls inside this one, at every depth.</summary>
+    static IEnumerable<Control> Inside(Control control)
+    {
+        return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Inside(child)));
+    }
+
+    /// <summary>What the control's web view shows (with no web view, the text it shows), each line indented.</summary>
     static string Shows(Control control)
     {
         WebView2 view = control.Controls.OfType<WebView2>().FirstOrDefault();
-        return view == null ? "    (no web view)" : "    " + view.Text.Replace("\n", "\n    ");
+        string shows = view?.Text ?? string.Join("\n", control.Controls.OfType<Label>().Select(label => label.Text));
+        return "    " + shows.Replace("\n", "\n    ");
     }
 }
