@@ -110,7 +110,11 @@ static class Program
                     word.Activate(word.Documents[int.Parse(words[1]) - 1]);
                     break;
                 case "close":
+                    // close cancel: the user cancels at the save prompt, which comes after DocumentBeforeClose
+                    Word.DocumentBeforeCloseEventHandler prompt = (Word.Document document, ref bool cancel) => cancel = rest == "cancel";
+                    word.DocumentBeforeClose += prompt;
                     word.Close(word.ActiveDocument);
+                    word.DocumentBeforeClose -= prompt;
                     break;
                 case "panes":
                     foreach (CustomTaskPane pane in loader.Panes)

@@ -48,17 +48,23 @@ namespace dravevio
             }
             catch (IOException ex)
             {
-                // The retry reuses the same path; if that path was never built or the file stays
-                // locked, this throws out of WriteLog.
-                using (StreamWriter f = File.AppendText(plgpath))
+                // 文件被占用时再写一次；仍被占用则放弃这条日志，不抛给调用方
+                try
                 {
-                    f.WriteLine("异常：" + ex.Message);
-                    f.WriteLine("时间：" + DateTime.Now.ToString("yyyy - MM - dd HH: mm:ss: fff:ffffff"));
-                    f.WriteLine("**************************************************");
-                    f.WriteLine();
-                    f.Flush();
-                    f.Close();
-                    f.Dispose();
+                    using (StreamWriter f = File.AppendText(plgpath))
+                    {
+                        f.WriteLine("消息：" + msg);
+                        f.WriteLine("异常：" + ex.Message);
+                        f.WriteLine("时间：" + DateTime.Now.ToString("yyyy - MM - dd HH: mm:ss: fff:ffffff"));
+                        f.WriteLine("**************************************************");
+                        f.WriteLine();
+                        f.Flush();
+                        f.Close();
+                        f.Dispose();
+                    }
+                }
+                catch (IOException)
+                {
                 }
             }
         }

@@ -137,6 +137,7 @@ namespace dravevio
             else
             {
                 this.button_dicName.Label = name;
+                this.button_dicName.SuperTip = "";
             }
             this.button_dicName.Visible = true;
         }
@@ -156,6 +157,7 @@ namespace dravevio
             else
             {
                 this.button_teamName.Label = name;
+                this.button_teamName.SuperTip = "";
             }
             this.button_teamName.Visible = true;
         }

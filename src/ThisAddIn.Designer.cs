@@ -70,6 +70,12 @@ namespace dravevio
         //重新生成面板标题对象
         public void ResartCustomTaskPane() {
             if (myCustomTaskPane.Title != AddinName) {
+                //其他文档的面板也移除，切换到该文档时以新标题重建
+                foreach (CustomTaskPane pane in customTaskPanes.Values) {
+                    if (pane != myCustomTaskPane) {
+                        CustomTaskPanes.Remove(pane);
+                    }
+                }
                 CustomTaskPanes.Remove(myCustomTaskPane);
                 myCustomTaskPane.Dispose();
                 customTaskPanes = new Dictionary<Word.Document, CustomTaskPane>();
@@ -94,9 +100,17 @@ namespace dravevio
             }
         }
         public void Application_DocumentBeforeClose(Word.Document doc, ref bool Cancel) {
-            CustomTaskPane customTaskPane = customTaskPanes[doc];
-            customTaskPanes.Remove(doc);
-            CustomTaskPanes.Remove(customTaskPane);
+            //语言切换后未再激活的文档没有主面板
+            if (customTaskPanes.ContainsKey(doc)) {
+                CustomTaskPane customTaskPane = customTaskPanes[doc];
+                customTaskPanes.Remove(doc);
+                CustomTaskPanes.Remove(customTaskPane);
+            }
+            //取消关闭后再激活时重建面板
+            userControls.Remove(doc);
+            userControls2.Remove(doc);
+            customTaskPanesVisible.Remove(doc);
+            customTaskPanesVisible2.Remove(doc);
 
             CustomTaskPane customTaskPane2 = customTaskPanes2[doc];
             customTaskPanes2.Remove(doc);
@@ -185,8 +199,8 @@ namespace dravevio
         }
         //窗体大小自适应
         private void FormSize() {
-            if (Screen.PrimaryScreen.Bounds.Width != 1980) {
-                float ws = Screen.PrimaryScreen.Bounds.Width / 1980f;
+            if (Screen.PrimaryScreen.Bounds.Width != 1920) {
+                float ws = Screen.PrimaryScreen.Bounds.Width / 1920f;
                 MinWidth = (int)(MinWidth * ws);
             }
         }
@@ -238,8 +252,8 @@ namespace dravevio
                 customTaskPanes.Add(Application.ActiveDocument, myCustomTaskPane);
                 userControls.Add(Application.ActiveDocument, userControl1);
             } catch (Exception) {
-                myCustomTaskPane.Dispose();
                 CustomTaskPanes.Remove(myCustomTaskPane);
+                myCustomTaskPane.Dispose();
                 return;
             }
 
@@ -278,8 +292,8 @@ namespace dravevio
                 customTaskPanes2.Add(Application.ActiveDocument, myCustomTaskPane2);
                 userControls2.Add(Application.ActiveDocument, userControl2);
             } catch (Exception) {
-                myCustomTaskPane2.Dispose();
                 CustomTaskPanes.Remove(myCustomTaskPane2);
+                myCustomTaskPane2.Dispose();
             }
         }
 
@@ -362,11 +376,11 @@ namespace dravevio
         }
         public void SetZoom(double width, double height, int type) {
             if (type == 1) {
-                double zoomFact = 1 * (width) / 1980;
+                double zoomFact = 1 * (width) / 1920;
                 double zoomFact2 = 1 * (height) / 1080;
                 userControl1.webView21.ZoomFactor = Math.Sqrt(zoomFact * zoomFact2);
             } else if (type == 2) {
-                double zoomFact = 1 * (width) / 1980;
+                double zoomFact = 1 * (width) / 1920;
                 double zoomFact2 = 1 * (height) / 1080;
                 userControl2.webView21.ZoomFactor = Math.Sqrt(zoomFact * zoomFact2);
             }
@@ -764,7 +778,7 @@ namespace dravevio
         }
         public void OpenDoc(string url) {
             try {
-                string fileName = @"C:\xx.docx";
+                string fileName = Path.Combine(Path.GetTempPath(), "xx.docx");
                 using (WebClient webClient = new WebClient()) {
                     webClient.DownloadFile(url, fileName);
                 }

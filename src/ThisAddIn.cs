@@ -33,8 +33,8 @@ namespace dravevio
         internal string Version = "1.0.0";
         internal Dictionary<string, string> Ribbon = new Dictionary<string, string>();
         /// <summary>
-        /// Pane width floor, scaled by FormSize to screen width / 1980; a 1440-wide screen gives
-        /// (int)(530 × 1440 / 1980) = 385.
+        /// Pane width floor, scaled by FormSize to screen width / 1920; a 1440-wide screen gives
+        /// (int)(530 × 1440 / 1920) = 397.
         /// </summary>
         internal int MinWidth = 530;
         /// <summary>

@@ -38,9 +38,9 @@ namespace dravevio
                     // AutoDual and ComVisible.
                     webView21.CoreWebView2.AddHostObjectToScript("bridge", new Bridge());
                 }
-                catch (System.Exception)
+                catch (System.Exception error)
                 {
-                  
+                    LogHelper.WriteLog(error.Message + "\n" + error.StackTrace);
                 }              
         }
         private void WebView21_CoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)

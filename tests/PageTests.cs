@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Microsoft.Office.Tools.Ribbon;
 using Newtonsoft.Json;
@@ -43,11 +44,11 @@ namespace dravevio.Tests
         [Fact]
         public void SetZoomZoomsTheCallingPane()
         {
-            Page("SetZoom", "990", "270");
+            Page("SetZoom", "960", "270");
             Assert.Equal(Math.Sqrt(0.5 * 0.25), View(Pane<UserControl1>().Control).ZoomFactor, 6);
             Assert.Equal(1, View(Pane<UserControl2>().Control).ZoomFactor);
 
-            Chat("SetZoom", "3960", "2160");
+            Chat("SetZoom", "3840", "2160");
             Assert.Equal(2, View(Pane<UserControl2>().Control).ZoomFactor, 6);
             Assert.Equal(Math.Sqrt(0.5 * 0.25), View(Pane<UserControl1>().Control).ZoomFactor, 6);
         }
@@ -84,6 +85,8 @@ namespace dravevio.Tests
         [Fact]
         public void SetRibbonRelabelsTheRibbonAndRebuildsThePane()
         {
+            var other = word.Open("", true);
+            word.Activate(doc);
             loader.Click("button_viewOn");
 
             Page("SetRibbon", Labels("L:"), "true");
@@ -92,6 +95,7 @@ namespace dravevio.Tests
             Assert.Equal("L:tab1", Pane<UserControl1>().Title);
             Assert.True(Pane<UserControl1>().Visible);
             Assert.DoesNotContain(loader.Panes, pane => pane.Control is UserControl1 && pane.Title == "lorromex");
+            word.Close(other);
         }
 
         [Fact]
@@ -217,8 +221,13 @@ namespace dravevio.Tests
         }
 
         [Fact]
-        public void OpenDocLogsAFailedDownload()
+        public void OpenDocDownloadsToTheTempFolderAndLogsAFailure()
         {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "文档");
+            Page("OpenDoc", new Uri(file).AbsoluteUri);
+            Assert.Equal("文档", File.ReadAllText(Path.Combine(Path.GetTempPath(), "xx.docx")));
+
             Assert.Contains("WebClient", Logged(() => Page("OpenDoc", "no-such-address")));
         }
 
@@ -232,6 +241,12 @@ namespace dravevio.Tests
             });
 
             Assert.Matches(@"^消息：第一条\r?\n时间：" + DateTime.Now.ToString("yyyy - MM - dd") + @".*\n\*+\r?\n\r?\n消息：第二条\r?\n", log);
+
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
+            using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                LogHelper.WriteLog("文件被占用");
+            }
         }
     }
 }

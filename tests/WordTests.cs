@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using Word = Microsoft.Office.Interop.Word;
 
 namespace dravevio.Tests
 {
@@ -40,6 +41,15 @@ namespace dravevio.Tests
             Assert.True(Ribbon("button_viewOn").Visible);
             Assert.False(Ribbon("button_viewOff").Visible);
 
+            Word.DocumentBeforeCloseEventHandler prompt = (Word.Document document, ref bool cancel) => cancel = true;
+            word.DocumentBeforeClose += prompt;
+            word.Close(second);
+            word.DocumentBeforeClose -= prompt;
+            word.Activate(doc);
+            word.Activate(second);
+            Assert.False(Pane<UserControl1>(second).Control.IsDisposed);
+            Assert.False(Pane<UserControl2>(second).Control.IsDisposed);
+
             word.Close(second);
             Assert.Equal(2, loader.Panes.Count());
             Assert.All(loader.Panes, pane => Assert.Same(doc.ActiveWindow, pane.Window));
@@ -50,7 +60,7 @@ namespace dravevio.Tests
         public void AShownPaneNarrowerThanMinWidthIsSetBack()
         {
             loader.Click("button_viewOn");
-            int minWidth = (int)(530 * (Screen.PrimaryScreen.Bounds.Width / 1980f));
+            int minWidth = (int)(530 * (Screen.PrimaryScreen.Bounds.Width / 1920f));
             Assert.Equal(minWidth, Pane<UserControl1>().Width);
 
             Pane<UserControl1>().Width = 100;
