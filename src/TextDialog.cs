@@ -43,7 +43,7 @@ namespace dravevio
         {
         }
 
-        public static ClearControls Form9CreateInstance()
+        public static ClearControls CreateInstance()
         {
             return new ClearControls();
         }

@@ -308,7 +308,7 @@ namespace dravevio
                 if (!myCustomTaskPane.Visible && Globals.ThisAddIn.Application.ActiveDocument.Bookmarks.Count != 0 && myCustomTaskPaneView == true) {
                     try {
                         myCustomTaskPaneView = false;
-                        ClearControls.Form9CreateInstance().ShowDialog();
+                        ClearControls.CreateInstance().ShowDialog();
                     } catch (Exception) { }
                 }
             } catch (Exception) { }
