@@ -18,22 +18,22 @@ namespace dravevio
         /// 写出日志文件
         public static void WriteLog(string msg)
         {
-            string pk = "";
-            string plgpath = "";
+            string logFolder = "";
+            string logFile = "";
             try
             {
                 // BaseDirectory usually ends with a separator already, so the path can contain a
                 // doubled backslash, which Windows accepts.
-                pk = AppDomain.CurrentDomain.BaseDirectory + @"\logs" + @"\";
+                logFolder = AppDomain.CurrentDomain.BaseDirectory + @"\logs" + @"\";
 
                 //log日志文件名称不尽相同
-                plgpath = pk + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
-                if (!Directory.Exists(pk))
+                logFile = logFolder + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
+                if (!Directory.Exists(logFolder))
                 {
-                    Directory.CreateDirectory(pk);                
+                    Directory.CreateDirectory(logFolder);                
                 }
                 //写入日志文件
-                using (StreamWriter f = File.AppendText(plgpath))
+                using (StreamWriter f = File.AppendText(logFile))
                 {
                     f.WriteLine("消息：" + msg);
                     // Spaces and extra colons in the format are written literally; fff gives
@@ -51,7 +51,7 @@ namespace dravevio
                 // 文件被占用时再写一次；仍被占用则放弃这条日志，不抛给调用方
                 try
                 {
-                    using (StreamWriter f = File.AppendText(plgpath))
+                    using (StreamWriter f = File.AppendText(logFile))
                     {
                         f.WriteLine("消息：" + msg);
                         f.WriteLine("异常：" + ex.Message);
