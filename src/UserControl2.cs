@@ -146,10 +146,10 @@ namespace dravevio
             public string InsertText()
             {
                 Microsoft.Office.Interop.Word.Range range = Globals.ThisAddIn.Application.Selection.Range;
-                object temp1 = 0;
-                object temp2 = range.Start;
+                object start = 0;
+                object end = range.Start;
                 Microsoft.Office.Interop.Word.Document document = Globals.ThisAddIn.Application.ActiveDocument;
-                return document.Range(ref temp1, ref temp2).Text;
+                return document.Range(ref start, ref end).Text;
             }
             public void Replace(string text)
             {
