@@ -376,12 +376,12 @@ namespace dravevio
         }
         public void SetZoom(double width, double height, int type) {
             if (type == 1) {
-                double zoomFact = 1 * (width) / 1920;
-                double zoomFact2 = 1 * (height) / 1080;
+                double zoomFact = width / 1920;
+                double zoomFact2 = height / 1080;
                 userControl1.webView21.ZoomFactor = Math.Sqrt(zoomFact * zoomFact2);
             } else if (type == 2) {
-                double zoomFact = 1 * (width) / 1920;
-                double zoomFact2 = 1 * (height) / 1080;
+                double zoomFact = width / 1920;
+                double zoomFact2 = height / 1080;
                 userControl2.webView21.ZoomFactor = Math.Sqrt(zoomFact * zoomFact2);
             }
 
