@@ -62,7 +62,7 @@ namespace dravevio
                 this.button_perCertain.Image = null;
                 this.button_perKeyWord.Image = null;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
