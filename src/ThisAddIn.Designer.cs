@@ -64,11 +64,11 @@ namespace dravevio
             Globals.Ribbons.Ribbon.tab1.Label = Ribbon["tab1"];
 
 
-            ResartCustomTaskPane();
+            RestartCustomTaskPane();
             myCustomTaskPane.Visible = Globals.Ribbons.Ribbon.button_viewOff.Visible;
 		}
         //重新生成面板标题对象
-        public void ResartCustomTaskPane() {
+        public void RestartCustomTaskPane() {
             if (myCustomTaskPane.Title != AddinName) {
                 //其他文档的面板也移除，切换到该文档时以新标题重建
                 foreach (CustomTaskPane pane in customTaskPanes.Values) {
